@@ -73,17 +73,22 @@ public static class Program
 		new GameObject("pause").AddComponent<pause>();
 	}
 
-	// A car with its two triggers: NAME-finishtrigger, which the finish ranks, and NAMEtrigger.
+	// A car with its control and two triggers: NAME-finishtrigger, which the finish ranks and the car
+	// removes, and NAMEtrigger.
 	static GameObject car(string name)
 	{
 		var body = new GameObject(name);
-		foreach (var trigger in new[] { name + "-finishtrigger", name + "trigger" })
-		{
-			var child = new GameObject(trigger);
-			child.transform.parent = body.transform;
-			child.AddComponent<Collider>();
-		}
+		body.AddComponent<carcontrol>().trigger = trigger(body, name + "-finishtrigger");
+		trigger(body, name + "trigger");
 		return body;
+	}
+
+	static GameObject trigger(GameObject body, string name)
+	{
+		var trigger = new GameObject(name);
+		trigger.transform.parent = body.transform;
+		trigger.AddComponent<Collider>();
+		return trigger;
 	}
 
 	/// <summary>

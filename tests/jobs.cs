@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -22,6 +23,11 @@ public class jobs
 		Program.Riverbed(seconds);
 		Engine.Frame(0);
 		Engine.Run(played);
+	}
+
+	static string controlable()
+	{
+		return string.Join(" ", new[] { "truck", "car1", "car2" }.Where(car => GameObject.Find(car).GetComponent<carcontrol>().controlable));
 	}
 
 	[Fact]
@@ -65,8 +71,10 @@ public class jobs
 		Assert.Equal("two maincamera", Program.shown());
 		Engine.Run(1);
 		Assert.Equal("three maincamera", Program.shown());
+		Assert.Equal("", controlable());
 		Engine.Run(1);
 		Assert.Equal("go maincamera", Program.shown());
+		Assert.Equal("truck car1 car2", controlable());
 		Engine.Run(1);
 		Assert.Equal("maincamera", Program.shown());
 	}
@@ -83,6 +91,7 @@ public class jobs
 		Assert.True(text.color.r > text.color.g);
 		Engine.Run(9.4f);
 		Assert.Equal("0", text.text);
+		Assert.Equal("car1 car2", controlable());
 		Engine.Run(1.9f);
 		Assert.Equal("maincamera", Program.shown());
 		Engine.Run(0.2f);
@@ -98,6 +107,8 @@ public class jobs
 		riverbed(60, 5.1f);
 		Program.enter("finishtrigger", "car1-finishtrigger");
 		Assert.Equal("car1-finishtrigger", get<finishtrigger>().first);
+		Assert.Equal("truck car2", controlable());
+		Assert.Null(GameObject.Find("car1-finishtrigger"));
 		Program.enter("finishtrigger", "truck-finishtrigger");
 		Assert.Equal("secondimage maincamera", Program.shown());
 		Engine.Run(1.9f);
