@@ -17,6 +17,8 @@ public class finishtrigger : MonoBehaviour
     public GameObject retry;
     public GameObject unlocked;
     public string levelname;
+    // Set once the unlock or the retry has started; the timer stops then.
+    public bool raceover;
 
     // Use this for initialization
     void Start()
@@ -123,6 +125,7 @@ public class finishtrigger : MonoBehaviour
     /// </summary>
     IEnumerator nextlevelunlocked()
     {
+        raceover = true;
         yield return new WaitForSeconds(2.0f);
         unlocked.SetActive(true);
         yield return new WaitForSeconds(2.0f);
@@ -137,6 +140,7 @@ public class finishtrigger : MonoBehaviour
     /// </summary>
     IEnumerator retryimage()
     {
+        raceover = true;
         yield return new WaitForSeconds(2.0f);
         retry.SetActive(true);
         yield return new WaitForSeconds(2.0f);

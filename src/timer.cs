@@ -26,6 +26,8 @@ public class timer : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+        // The race is over once the finish has started the unlock or the retry.
+        if (finishtrigger.GetComponent<finishtrigger>().raceover) return;
 
         counter = counter - 1 * Time.deltaTime;
         // With "F0" the shown text reads "0" once counter rounds to zero, so the run ends at about
@@ -38,8 +40,7 @@ public class timer : MonoBehaviour {
         }
             
 
-        // This check runs on every frame while the text reads "0"; adcount makes outoftime fire
-        // only once, and counter stays at 0.
+        // adcount makes outoftime fire only once, and counter stays at 0.
         if (timeleft.text == "0")
         {
             player.transform.root.BroadcastMessage("controlableoff");

@@ -104,7 +104,7 @@ public class jobs
 	[Fact]
 	public void finish_second_unlocks_the_next_level()
 	{
-		riverbed(60, 5.1f);
+		riverbed(6.5f, 5.1f);
 		Program.enter("finishtrigger", "car1-finishtrigger");
 		Assert.Equal("car1-finishtrigger", get<finishtrigger>().first);
 		Assert.Equal("truck car2", controlable());
@@ -115,7 +115,9 @@ public class jobs
 		Assert.Equal("secondimage maincamera", Program.shown());
 		Engine.Run(0.2f);
 		Assert.Equal("secondimage unlocked maincamera", Program.shown());
-		Engine.Run(4);
+		Engine.Run(1);
+		Assert.Equal("secondimage unlocked maincamera", Program.shown());
+		Engine.Run(3);
 		Assert.Equal("desert2", Application.loadedLevelName);
 	}
 
@@ -137,13 +139,14 @@ public class jobs
 	[Fact]
 	public void hole_takes_only_the_truck()
 	{
-		riverbed(60, 5.1f);
+		riverbed(6.5f, 5.1f);
 		Program.enter("holetrigger", "car1trigger");
 		Assert.Equal("maincamera", Program.shown());
 		Program.enter("holetrigger", "trucktrigger");
 		Assert.Equal("holecamera", Program.shown());
 		Engine.Run(2.1f);
 		Assert.Equal("retry holecamera", Program.shown());
+		Assert.Equal("1", get<timer>().timeleft.text);
 	}
 
 	[Fact]
