@@ -55,10 +55,10 @@ public static class Program
 
 		var time = new GameObject("timer");
 		time.AddComponent<Text>();
-		var countdown = time.AddComponent<timer>();
-		countdown.counter = seconds;
-		countdown.player = truck;
-		countdown.finishtrigger = finish.gameObject;
+		var clock = time.AddComponent<timer>();
+		clock.counter = seconds;
+		clock.player = truck;
+		clock.finishtrigger = finish.gameObject;
 
 		var hole = new GameObject("holetrigger").AddComponent<holetrigger>();
 		hole.maincam = new GameObject("maincamera");
